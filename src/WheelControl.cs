@@ -35,5 +35,8 @@ public class WheelControl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        WheelCollider.GetWorldPose(out position, out rotation);
+        wheelModel.position = position;
+        wheelModel.rotation = rotation;
     }
 }
