@@ -55,10 +55,10 @@ public class TankDrive : MonoBehaviour
         float speedRight = Vector3.Dot(transform.forward, velocityRight);
 
         // Motor Torque Calculation
-        float lerpLeft = Mathf.InverseLerp(0, maxSpeed, speedLeft); // Return 0-1 based on current speed 
+        float lerpLeft = Mathf.InverseLerp(0, maxSpeed, Mathf.Abs(speedLeft)); // Return 0-1 based on current speed 
         float motorTorqueLeftCalc = Mathf.Lerp(motorTorque, 0, lerpLeft); // Gives motorTorque corresponding to current lerpLeft value. At maxSpeed will return 0 power.
 
-        float lerpRight = Mathf.InverseLerp(0, maxSpeed, speedRight);
+        float lerpRight = Mathf.InverseLerp(0, maxSpeed, Mathf.Abs(speedRight));
         float motorTorqueRightCalc = Mathf.Lerp(motorTorque, 0, lerpRight);
 
         float inputSignLeft = Mathf.Sign(vInputLeft); // Returns sign of input

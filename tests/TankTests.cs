@@ -12,7 +12,7 @@ public class TankTests
         Console.SetIn(new StringReader("1 -0.5 10 10\n1 1 50 0\n"));
         Console.SetOut(output);
         typeof(TankDrive).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
-        Assert.Equal("750,2000\nWheelLeft 750 -1.5\nWheelRight -1000 1.5\n0,0\nWheelLeft 0 -1.5\nWheelRight 0 1.5\n", output.ToString());
+        Assert.Equal("750,1750\nWheelLeft 750 -1.5\nWheelRight -875 1.5\n0,0\nWheelLeft 0 -1.5\nWheelRight 0 1.5\n", output.ToString());
     }
 
     [Fact]
